@@ -10,7 +10,15 @@ public class loadLevel : MonoBehaviour {
 		
 		if(divideScript==null){
 			
-			
+			divideScript = gameObject.GetComponent(typeof(divideAndExplosive)) as divideAndExplosive;
+		}
+	}
+	
+	void Update () {
+		//once the block is cut load the level, only once
+		if(divideScript.isDown && !justOnce){
+			justOnce = true;
+			Application.LoadLevel(levelName);
 		}
 	}
 }
