@@ -102,7 +102,8 @@ public static class Game
             string line = "";
             Vector3 at = cam.WorldToScreenPoint(o.transform.position);
             if (o.renderer != null && o.renderer.enabled && at.x >= 0 && at.x <= Screen.width && at.y >= 0 && at.y <= Screen.height)
-                line += string.Format(" at {0:0},{1:0}", at.x, at.y);
+                line += string.Format(" at {0:0},{1:0}", at.x, at.y)
+                    + (o.GetComponent<splashTextureChange>() != null ? " alpha " + o.renderer.material.GetColor("_TintColor").a.ToString("0.00") : "");
             if (o.GetComponent<GUITexture>() != null)
                 line += " inset " + o.GetComponent<GUITexture>().pixelInset.width + "x" + o.GetComponent<GUITexture>().pixelInset.height;
             foreach (Component c in o.components)

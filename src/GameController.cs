@@ -213,6 +213,7 @@ public class GameController : MonoBehaviour
                                         displayPoints(hit.point , -30 , Color.red);
 					}
                     float randomAngle = Random.Range( Random.Range(0 , 360) , Random.Range(0 , 360) ); //creating a random angleto spawn the particles meant to be
+                    splash = Instantiate(splashEffect[Random.Range(0 , splashEffect.Length)], hit.point, Quaternion.Euler(0, 0, randomAngle)) as GameObject;//spawn a random splash where the block was cut
 
                     
 

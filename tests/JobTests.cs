@@ -90,6 +90,12 @@ public class JobTests
         TextMesh points = Game.Find<TextMesh>();
         Assert.Equal("30", points.text);
         Assert.Equal(1, points.gameObject.renderer.material.color.g);
+        splashTextureChange splash = Game.Find<splashTextureChange>();
+        Assert.InRange(splash.transform.position.x - cut.x, -5, 5);
+        Assert.InRange(splash.transform.position.y - cut.y, -5, 5);
+        float alpha = splash.renderer.material.GetColor("_TintColor").a;
+        Game.Run("wait 0.5");
+        Assert.True(splash.renderer.material.GetColor("_TintColor").a < alpha);
     }
 
     [Fact]
