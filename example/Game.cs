@@ -104,8 +104,8 @@ public static class Game
             if (o.renderer != null && o.renderer.enabled && at.x >= 0 && at.x <= Screen.width && at.y >= 0 && at.y <= Screen.height)
                 line += string.Format(" at {0:0},{1:0}", at.x, at.y)
                     + (o.GetComponent<splashTextureChange>() != null ? " alpha " + o.renderer.material.GetColor("_TintColor").a.ToString("0.00") : "");
-            if (o.GetComponent<GUITexture>() != null)
-                line += " inset " + o.GetComponent<GUITexture>().pixelInset.width + "x" + o.GetComponent<GUITexture>().pixelInset.height;
+            if (o.GetComponent<GUITexture>() is GUITexture texture)
+                line += " inset " + texture.pixelInset.width + "x" + texture.pixelInset.height;
             foreach (Component c in o.components)
             {
                 string text = c is Text t ? t.text : c is TextMesh m ? m.text : c is GUIText g ? g.text : null;

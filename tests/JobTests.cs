@@ -23,10 +23,11 @@ public class JobTests
         return thrown;
     }
 
-    static string At(GameObject o)
+    // Where o is on the screen, dx pixels to the right.
+    static string At(GameObject o, int dx = 0)
     {
         Vector3 at = Game.Find<Camera>().WorldToScreenPoint(o.transform.position);
-        return (int)at.x + " " + (int)at.y;
+        return (int)at.x + dx + " " + (int)at.y;
     }
 
     [Fact]
@@ -82,8 +83,7 @@ public class JobTests
         Play(2);
         GameObject diamond = Throw(4);
         Vector3 cut = diamond.transform.position;
-        string[] at = At(diamond).Split(' ');
-        Game.Run("drag " + (int.Parse(at[0]) - 20) + " " + at[1] + " " + (int.Parse(at[0]) + 20) + " " + at[1]);
+        Game.Run("drag " + At(diamond, -20) + " " + At(diamond, 20));
         Assert.Equal("Score : 30", game.scoreCountText.text);
         Assert.True(diamond.GetComponent<divideAndExplosive>().isDown);
         Assert.Equal(2, Engine.scene.Count(o => o.name == "Diamond part(Clone)"));
