@@ -201,8 +201,8 @@ public static class Engine
         foreach (MonoBehaviour behaviour in behaviours)
             Call(behaviour, "OnGUI");
         foreach (GameObject go in scene)
-            if (go.activeSelf && go.GetComponent<Rigidbody>() != null)
-                go.GetComponent<Rigidbody>().Move(Time.deltaTime);
+            if (go.activeSelf && go.GetComponent<Rigidbody>() is Rigidbody body)
+                body.Move(Time.deltaTime);
         // Calls asked for during this frame, even with no delay, come on a later frame.
         foreach (var call in invokes.ToArray())
             if (call.due < time)
