@@ -83,7 +83,7 @@ public class GameController : MonoBehaviour
             
             // Mouse slicing only checks while the pointer is moving, so a held still click cuts
             // nothing.
-            if(Input.GetAxis("Mouse X")!=0)
+            if(Input.GetAxis("Mouse X")!=0 || Input.GetAxis("Mouse Y")!=0)
             isFruit(Input.mousePosition );//checking whether the mouse ray collids with a fruit
 
 			//changing the temppointer position ot the real fruit

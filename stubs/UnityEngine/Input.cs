@@ -16,18 +16,18 @@ public static class Input
     public static Vector3 mousePosition;
     public static Touch[] touches = new Touch[0];
     public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-    static float mouseX, lastMouseX;
+    static Vector3 mouseDelta, lastMouse;
 
     public static int touchCount { get { return touches.Length; } }
     public static bool GetKey(KeyCode key) { return held.Contains(key); }
 
-    // "Mouse X" is the sideways mouse movement since the last frame.
-    public static float GetAxis(string axisName) { return axisName == "Mouse X" ? mouseX : 0; }
+    // "Mouse X" and "Mouse Y" are the mouse movement since the last frame.
+    public static float GetAxis(string axisName) { return axisName == "Mouse X" ? mouseDelta.x : axisName == "Mouse Y" ? mouseDelta.y : 0; }
 
     internal static void NextFrame()
     {
-        mouseX = mousePosition.x - lastMouseX;
-        lastMouseX = mousePosition.x;
+        mouseDelta = mousePosition - lastMouse;
+        lastMouse = mousePosition;
     }
 }
 
