@@ -7,9 +7,16 @@ public class gameObjectSizeIncrease : MonoBehaviour
     public float scale ;
     public float speed ;
     float originalScale;
+    float startScale;
+
+	void Awake()
+	{
+	startScale = scale;
+	}
 	
 	void OnEnable()
 	{
+	scale = startScale;//grow from the start size again each time it is enabled
 	originalScale = transform.localScale.x;
 	transform.localScale = Vector3.zero;
 	}

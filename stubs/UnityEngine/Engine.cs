@@ -52,7 +52,7 @@ public class GameObject : Object
         component.gameObject = this;
         components.Add(component);
         if (activeSelf && Engine.scene.Contains(this))
-            Engine.Call(component, "OnEnable");
+            Engine.Enable(component);
         return component;
     }
 
@@ -62,7 +62,7 @@ public class GameObject : Object
         activeSelf = value;
         if (enabling)
             foreach (Component component in components.ToArray())
-                Engine.Call(component, "OnEnable");
+                Engine.Enable(component);
     }
 
     public void SendMessage(string methodName)
@@ -110,12 +110,12 @@ public class Behaviour : Component
 
 public class MonoBehaviour : Behaviour
 {
-    internal bool started;
+    internal bool awake, started;
 
     internal override Component Clone()
     {
         MonoBehaviour copy = (MonoBehaviour)base.Clone();
-        copy.started = false;
+        copy.awake = copy.started = false;
         return copy;
     }
 
@@ -239,6 +239,17 @@ public static class Engine
         return component.gameObject.activeSelf && scene.Contains(component.gameObject)
             && component.gameObject.components.Contains(component)
             && (!(component is Behaviour behaviour) || behaviour.enabled);
+    }
+
+    // Awake comes once, just before the first OnEnable.
+    internal static void Enable(Component component)
+    {
+        if (component is MonoBehaviour behaviour && !behaviour.awake && Live(component))
+        {
+            behaviour.awake = true;
+            Call(behaviour, "Awake");
+        }
+        Call(component, "OnEnable");
     }
 
     // Calls a script's method by name, as Unity does; an exception is printed and play goes on.
