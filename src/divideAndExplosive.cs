@@ -17,9 +17,9 @@ public class divideAndExplosive : MonoBehaviour {
 	void Update () {
         if (isDown)//after the fruit is cut, let it fall off the screen
         {
-            // Fall speed drops by a fixed amount each frame, not per second.
-            fallSpeed -= 0.05f;
-            transform.Translate(0, fallSpeed, 0);
+            // Fall speed and the fall are per 1/60 s, scaled by the frame's time.
+            fallSpeed -= 0.05f * 60 * Time.deltaTime;
+            transform.Translate(0, fallSpeed * 60 * Time.deltaTime, 0);
             // Rotation is reset every frame, so the falling shell does not spin.
             transform.rotation = Quaternion.identity;
         }
