@@ -48,7 +48,7 @@ public class divideAndExplosive : MonoBehaviour {
             // The parts spawn at this position with no rotation and are not parented to it.
             for (int i = 0; i <= childrens.Length - 1; i++)//creating all the children
                 { 
-                        GameObject at = Instantiate(childrens[i], transform.position , Quaternion.identity) as GameObject;
+                        Instantiate(childrens[i], transform.position , Quaternion.identity);
                 }
 		  }
 	}

@@ -7,15 +7,13 @@ public class setGuiTextureToFullScreen : MonoBehaviour {
 	/// Width and height are written in two passes, each reading back the current inset.
 	/// </summary>
 	void Start () {
-		int tempVal = Screen.width; 
 		Rect rect;
 		rect = guiTexture.pixelInset;
-		rect.width =  tempVal;
+		rect.width =  Screen.width;
 		guiTexture.pixelInset = rect;
 		
-		tempVal = Screen.height;
 		rect = guiTexture.pixelInset;
-		rect.height = tempVal;
+		rect.height = Screen.height;
 	
 		guiTexture.pixelInset = rect;
 	
