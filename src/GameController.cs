@@ -59,18 +59,18 @@ public class GameController : MonoBehaviour
                     // The pointer is pushed to a fixed depth so the trail is drawn in front of the
                     // blocks.
                     float z = -78.8f;
-                    Vector3 temp2 = pointers[0].position;//changing the temppointer position ot the real fruit
-                    temp2.z = z;
-                    pointers[0].position = temp2;
+                    Vector3 pointerPosition = pointers[0].position;//changing the temppointer position ot the real fruit
+                    pointerPosition.z = z;
+                    pointers[0].position = pointerPosition;
                 }
                     if(i==1)
                 {
                         pointers[1].position = MousePoint(Input.touches[1].position);//getting the mouse position
                         isFruit(Input.touches[1].position);//checking whether the mouse ray collids with a fruit
                         float z = -78.8f;
-                        Vector3 temp2 = pointers[1].position;//changing the temppointer position ot the real fruit
-                        temp2.z = z;
-                        pointers[1].position = temp2;
+                        Vector3 pointerPosition = pointers[1].position;//changing the temppointer position ot the real fruit
+                        pointerPosition.z = z;
+                        pointers[1].position = pointerPosition;
                     }
             }
 
@@ -89,9 +89,9 @@ public class GameController : MonoBehaviour
 			//changing the temppointer position ot the real fruit
             pointers[0].position = MousePoint(Input.mousePosition);
             float z = -78.8f;
-            Vector3 temp = pointers[0].position;
-            temp.z = z;
-            pointers[0].position = temp;
+            Vector3 pointerPosition = pointers[0].position;
+            pointerPosition.z = z;
+            pointers[0].position = pointerPosition;
             buttonPressedTime += 1;
         }
 
@@ -123,15 +123,15 @@ public class GameController : MonoBehaviour
         return hit.point; //return the getting point of the ray
     }
 
-    public void displayPoints(Vector3 posi3, int points , Color color)
+    public void displayPoints(Vector3 position, int points , Color color)
     {
         // After the round ends points are no longer shown or counted.
         if (isGameOver)
             return;
-        GameObject displayText2 = (GameObject)Instantiate(displayText, posi3, Quaternion.identity); //instantiate a display object which is to display how many points have been added or deducted
-        TextMesh displayTextMesh =  displayText2.GetComponent(typeof(TextMesh)) as TextMesh; 
+        GameObject displayObject = (GameObject)Instantiate(displayText, position, Quaternion.identity); //instantiate a display object which is to display how many points have been added or deducted
+        TextMesh displayTextMesh =  displayObject.GetComponent(typeof(TextMesh)) as TextMesh; 
 
-        displayText2.renderer.material.color = color; //setting the text color
+        displayObject.renderer.material.color = color; //setting the text color
         displayTextMesh.text =  ""+points; //setting the txt
         // Lava adds -30, so the score can go below zero.
         scoreCounter += points;
