@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the game's scripts. It builds the three levels from the
+// Plays the engine's part for the game's scripts. It builds the three levels from the
 // real scripts with placeholder art, loads level 0, then reads one command a line, runs frames and
 // prints what the screen shows.
 using System;

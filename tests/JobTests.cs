@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The jobs of ../shared/JOBS.md, played through the levels that example/ builds.
+// The game's jobs, played through the levels that example/ builds.
 public class JobTests
 {
     static GameController game { get { return Game.Find<GameController>(); } }
@@ -31,7 +31,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_TitleSplashFillsTheScreenAndTheStartBlockLoadsTheMenu()
+    public void TitleSplashFillsTheScreenAndTheStartBlockLoadsTheMenu()
     {
         Play(0);
         Assert.Equal(800, Game.Find<GUITexture>().pixelInset.width);
@@ -44,7 +44,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_MenuBlockLoadsPlayAndBackOrEscapeReturnToTheTitle()
+    public void MenuBlockLoadsPlayAndBackOrEscapeReturnToTheTitle()
     {
         Play(1);
         Assert.NotEqual(Quaternion.identity, Game.Find<rotateGameObject>().transform.rotation);
@@ -60,7 +60,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_GeneratorsThrowBlocksThatRiseAndFallAndNoneWhilePaused()
+    public void GeneratorsThrowBlocksThatRiseAndFallAndNoneWhilePaused()
     {
         Play(2);
         Game.Run("wait 0.6");
@@ -78,7 +78,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_SidewaysDragSlicesADiamondForThirtyWithItsPartsAndASplash()
+    public void SidewaysDragSlicesADiamondForThirtyWithItsPartsAndASplash()
     {
         Play(2);
         GameObject diamond = Throw(4);
@@ -99,7 +99,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_SlicedTntShakesTheCameraThenOpensTheScoreCardWithANewBest()
+    public void SlicedTntShakesTheCameraThenOpensTheScoreCardWithANewBest()
     {
         Play(2);
         PlayerPrefs.SetInt("easy_BestSCore", 0);
@@ -122,7 +122,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_EscapeEndsTheRoundAtOnce()
+    public void EscapeEndsTheRoundAtOnce()
     {
         Play(2);
         Game.Run("key escape");
@@ -131,7 +131,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_RetryReloadsTheLevelWithNoScoreAndMainMenuLoadsTheTitle()
+    public void RetryReloadsTheLevelWithNoScoreAndMainMenuLoadsTheTitle()
     {
         Play(2);
         Game.Run("touch " + At(Throw(2)));
@@ -146,7 +146,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_EveryThirdRoundEndShowsAnAdvertisement()
+    public void EveryThirdRoundEndShowsAnAdvertisement()
     {
         GameController.DeathCount = 0;
         Play(2);
